@@ -59,8 +59,9 @@ public static class Player
         Prefab(Make("UISeCaiGuoDuTest", null, 0, 0, Width, Height, typeof(SeCaiGuoDuTestLogic), typeof(Image)));
 
         GameObject gradient = Make("UITiDu", null, 0, 0, 0, 0, typeof(UITiDu));
-        gradient.GetComponent<UITiDu>().G_GridTiDu = Make("G_GridTiDu", gradient, 0, 0, 0, 0);
-        gradient.GetComponent<UITiDu>().G_Item = Hide(Make("G_Item", gradient, 0, 0, 60, 60, typeof(Image)));
+        UITiDu cells = gradient.GetComponent<UITiDu>();
+        cells.G_GridTiDu = Make("G_GridTiDu", gradient, 0, 0, 0, 0);
+        cells.G_Item = Hide(Make("G_Item", gradient, 0, 0, 60, 60, typeof(Image)));
         Prefab(gradient);
 
         GameObject.roots.Clear();
@@ -71,9 +72,10 @@ public static class Player
     public static void Run(string line)
     {
         string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
-        int frames = words.Length == 0 ? 1 : 2;
+        int frames = 2;
         if (words.Length == 0)
         {
+            frames = 1;
         }
         else if (words[0] == "wait")
         {

@@ -118,13 +118,16 @@ public class JobTests
         Player.Run("click Button_TailTest");
         float[] speeds = { 0.02f, 0.06f, 0.10f, 0.14f, 0.18f, 0.22f, 0.26f };
         Transform[] blocks = Enumerable.Range(0, 7).Select(i => Find("UITuoWeiTest/Block" + i).transform).ToArray();
+        for (int i = 0; i < 7; i++)
+        {
+            Assert.Equal(2 * speeds[i], blocks[i].position.x, 0.001f);
+        }
         float[] low = new float[7];
         float[] high = new float[7];
         for (int frame = 0; frame < 1200; frame++)
         {
             for (int i = 0; i < 7; i++)
             {
-                Assert.True(frame > 0 || Math.Abs(blocks[i].position.x - 2 * speeds[i]) < 0.001f);
                 low[i] = Math.Min(low[i], blocks[i].position.x);
                 high[i] = Math.Max(high[i], blocks[i].position.x);
             }

@@ -29,8 +29,9 @@ namespace UnityEngine
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
         {
             T copy = Instantiate(original);
-            ((GameObject)(Object)copy).transform.position = position;
-            ((GameObject)(Object)copy).transform.localRotation = rotation;
+            Transform transform = ((GameObject)(Object)copy).transform;
+            transform.position = position;
+            transform.localRotation = rotation;
             return copy;
         }
 
@@ -46,7 +47,7 @@ namespace UnityEngine
             var copy = new GameObject(source.name);
             copy.SetActive(source.activeSelf);
             map[source] = copy;
-            foreach (Component component in source.components.ToList())
+            foreach (Component component in source.components)
             {
                 map[component] = copy.AddComponent(component.GetType());
             }
