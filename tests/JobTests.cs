@@ -72,7 +72,7 @@ public class JobTests
         Menu();
         Player.Run("click " + button);
         Assert.Null(Find("UIMain"));
-        Assert.NotNull(Find(screen));
+        Assert.Single(GameObject.Find("Canvas").transform.children, child => child.name == screen);
     }
 
     [Fact]

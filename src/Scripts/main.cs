@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -44,7 +45,7 @@ public class main : MonoBehaviour
         arrButton[1, 1] = G_Button_TiDu;
         arrButton[1, 2] = G_Button_GrayScale;
 
-        foreach (Button item in arrButton)
+        foreach (Button item in arrButton.Cast<Button>().Distinct())
         {
             if (item != null)
             {
