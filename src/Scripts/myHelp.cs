@@ -16,13 +16,12 @@ public class myHelp : MonoBehaviour {
 
     public static GameObject CloneAndSetParent(GameObject CloneTarget, GameObject parent,out GameObject obj)
     {
-        GameObject objj = Object.Instantiate(CloneTarget);
-        objj.transform.parent = parent.transform;
-        objj.transform.localPosition = new Vector3(0, 0, 0);
-        objj.transform.localRotation = new Quaternion(0, 0, 0, 0);
-        objj.transform.localScale =new Vector3(1, 1, 1);
-        obj = objj;
-        return objj;
+        obj = Object.Instantiate(CloneTarget);
+        obj.transform.parent = parent.transform;
+        obj.transform.localPosition = new Vector3(0, 0, 0);
+        obj.transform.localRotation = new Quaternion(0, 0, 0, 0);
+        obj.transform.localScale =new Vector3(1, 1, 1);
+        return obj;
     }
 
     /// <summary>
@@ -30,8 +29,7 @@ public class myHelp : MonoBehaviour {
     /// </summary>
     public static string SplitString(string x,int y,int z)
     {
-        string[] re = new string[y];//行   行个数  每一行一个类型  
-        re = x.Split('_');
+        string[] re = x.Split('_');//行   行个数  每一行一个类型  
         return re[z];
     }
 
