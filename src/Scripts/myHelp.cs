@@ -44,7 +44,7 @@ public class myHelp : MonoBehaviour {
         float cal=0;
         if (B.transform.position.x<A.transform.position.x)
         {
-            cal = 2 * ((float)System.Math.PI) - Mathf.Acos(a);
+            cal = 2 * Mathf.PI - Mathf.Acos(a);
         }
         else
         {

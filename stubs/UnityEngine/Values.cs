@@ -69,6 +69,7 @@ namespace UnityEngine
 
     public static class Mathf
     {
+        public const float PI = (float)System.Math.PI;
         public static float Acos(float f) => (float)System.Math.Acos(f);
     }
 
