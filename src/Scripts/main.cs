@@ -36,7 +36,6 @@ public class main : MonoBehaviour
     void Start()
     {
         g_G_UIMain = G_UIMain;
-        GameObject obj = GameObject.Find("Canvas/Text");
 
         arrButton[0, 0] = G_Button_PixelPointTest;
         arrButton[0, 1] = G_Button_TailTest;
@@ -49,9 +48,8 @@ public class main : MonoBehaviour
         {
             if (item != null)
             {
-                Button btn = item;
-                btn.onClick.AddListener(() => {
-                    MainButton_Click(btn);
+                item.onClick.AddListener(() => {
+                    MainButton_Click(item);
                 });
             }
         }
