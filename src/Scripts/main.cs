@@ -29,7 +29,7 @@ public class main : MonoBehaviour
     private GameObject NowUI;
     public static GameObject g_G_UIMain;//场景物体一定要用静态形式接收
     private Button[,] arrButton = new Button[2, 3]; //真正显示在场景中的，按下【确认键】时自己手机是否可用
-    private Button codeButton;
+    private Button selectedButton;
     public  Text LogTxt;
     KeyCode DPAD_CENTER = (KeyCode)10;
     // Start is called before the first frame update
@@ -102,7 +102,7 @@ public class main : MonoBehaviour
         }
         if (Input.GetKeyDown(DPAD_CENTER) || Input.GetKeyDown(KeyCode.Return) || Input.GetKeyDown(KeyCode.KeypadEnter))//确定键
         {
-            MainButton_Click(codeButton);
+            MainButton_Click(selectedButton);
         }
     }
 
@@ -124,7 +124,7 @@ public class main : MonoBehaviour
         Vector2 p = new Vector2(arrButton[x, y].GetComponent<RectTransform>().sizeDelta.x + 25, arrButton[x, y].GetComponent<RectTransform>().sizeDelta.y+10);
         G_Image_BackGround.GetComponent<RectTransform>().sizeDelta = p;
         
-        codeButton = arrButton[x, y];
+        selectedButton = arrButton[x, y];
     }
 
     void MainButton_Click(Button s)
